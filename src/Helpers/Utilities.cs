@@ -24,8 +24,7 @@ namespace PutItUpThereUploader9.Helpers
 
         public static string GetAccount()
         {
-            var account = IsDevelopment() ? Globals.storageaccount_dev : Globals.storageaccount_prod;
-            return account;
+            return IsDevelopment() ? Globals.storageaccount_dev : Globals.storageaccount_prod;
         }
 
         /// <summary>
@@ -33,20 +32,17 @@ namespace PutItUpThereUploader9.Helpers
         /// </summary>
         public static string GetContainerRoot()
         {
-            var container = IsDevelopment() ? Globals.storagecontainer_dev : Globals.storagecontainer_prod;
-            return container;
+            return IsDevelopment() ? Globals.storagecontainer_dev : Globals.storagecontainer_prod;
         }
 
         public static string GetContainer()
         {
-            var container = IsDevelopment() ? Globals.storagecontainer_dev : Globals.storagecontainer_prod;
-            return container;
+            return IsDevelopment() ? Globals.storagecontainer_dev : Globals.storagecontainer_prod;
         }
 
         public static string GetContainerUnsafe()
         {
-            var container = IsDevelopment() ? Globals.storagecontainer_dev_unsafeuploads : Globals.storagecontainer_prod_unsafeuploads;
-            return container;
+            return IsDevelopment() ? Globals.storagecontainer_dev_unsafeuploads : Globals.storagecontainer_prod_unsafeuploads;
         }
 
         /// <summary>
