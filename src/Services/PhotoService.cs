@@ -20,7 +20,7 @@ namespace PutItUpThereUploader9.Services
             try
             {
                 var url = EnvironmentSetup.GetApiBaseUrl("CreatePhotoStub") + $"?userid={userId}";
-                var content = new StringContent(System.Text.Json.JsonSerializer.Serialize(myPhoto), System.Text.Encoding.UTF8, "application/json");
+                var content = new StringContent(JsonSerializer.Serialize(myPhoto), System.Text.Encoding.UTF8, "application/json");
                 var response = await _httpClient.PostAsync(url, content);
                 var jsonResponse = await response.Content.ReadAsStringAsync();
 
@@ -28,7 +28,7 @@ namespace PutItUpThereUploader9.Services
                 // JSON body is still parsed and judged by its Success flag.
                 if (string.IsNullOrWhiteSpace(jsonResponse))
                     throw new Exception("unexpected error - CreatePhoto response is null or empty");
-                var myResponse = System.Text.Json.JsonSerializer.Deserialize<ApiResponse<Photo>>(jsonResponse);
+                var myResponse = JsonSerializer.Deserialize<ApiResponse<Photo>>(jsonResponse);
                 if (myResponse == null)
                     throw new Exception($"Deserialization failed or returned null for {url}"); 
                 // On failure a new response is returned, carrying only the server's error messages
@@ -54,9 +54,9 @@ namespace PutItUpThereUploader9.Services
             {
                 string url = EnvironmentSetup.GetApiBaseUrl("UpdatePhotoFromExif") + $"?photoid={photoId}&userid={userId}";
                 if (updateHistory)
-                    url += $"&action=updatehistory";
+                    url += "&action=updatehistory";
                 else
-                    url += $"&action=nohistory";
+                    url += "&action=nohistory";
 
                 var response = await _httpClient.GetAsync(url);
                 var jsonResponse = await response.Content.ReadAsStringAsync();
@@ -66,7 +66,7 @@ namespace PutItUpThereUploader9.Services
                 if (!response.IsSuccessStatusCode)
                     throw new Exception($"HTTP request failed with status code {response.StatusCode}. Response: {jsonResponse}");
 
-                var myResponse = System.Text.Json.JsonSerializer.Deserialize<ApiResponse<Photo>>(jsonResponse);
+                var myResponse = JsonSerializer.Deserialize<ApiResponse<Photo>>(jsonResponse);
                 if (myResponse == null)
                     throw new Exception($"Response from HTTP call was null. Raw response: {jsonResponse}");
 
