@@ -33,10 +33,10 @@ namespace PutItUpThereUploader9.Services
                     throw new Exception($"Deserialization failed or returned null for {url}"); 
                 // On failure a new response is returned, carrying only the server's error messages
                 // or "Unknown error" and dropping Data and SuccessMessages.
-                if (myResponse?.Success != true)
-                    return new ApiResponse<Photo> { Success = false, ErrorMessages = myResponse?.ErrorMessages?.ToList() ?? new List<string> { "Unknown error" } };
+                if (!myResponse.Success)
+                    return new ApiResponse<Photo> { Success = false, ErrorMessages = myResponse.ErrorMessages?.ToList() ?? new List<string> { "Unknown error" } };
 
-                return myResponse!;
+                return myResponse;
             }
             catch (Exception ex)
             {
